@@ -5,6 +5,13 @@ namespace InfernalDragon
 {
     public partial class DragonAiming : MonoBehaviour
     {
+        public Transform Muzzle, ReflexWindow, SurfaceDot;
+        public float ConvergenceDistance, LaserMaxRange;
+        public LayerMask HitMask;
+        public bool ReflexEnabled, LaserEnabled;
+        private RaycastHit[] hits;
+        private MaterialPropertyBlock reflexProperties;
+
         public DragonAiming()
         {
             ConvergenceDistance = 50f;

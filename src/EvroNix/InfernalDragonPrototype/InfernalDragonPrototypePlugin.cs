@@ -1,10 +1,8 @@
-using BepInEx.Configuration;
 using FistVR;
 using HarmonyLib;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.Rendering;
 
 namespace EvroNix.InfernalDragonPrototype
 {
@@ -14,6 +12,10 @@ namespace EvroNix.InfernalDragonPrototype
     [BepInEx.BepInDependency("h3vr.otherloader", BepInEx.BepInDependency.DependencyFlags.SoftDependency)]
     public partial class InfernalDragonPrototypePlugin : BepInEx.BaseUnityPlugin
     {
+        public const string GUID = "EvroNix.InfernalDragonPrototype", NAME = "Infernal Dragon Prototype", VERSION = "1.0.0";
+        public static readonly string BasePath;
+        public static new BepInEx.Logging.ManualLogSource Logger;
+
         static InfernalDragonPrototypePlugin()
         {
             // BasePath is the folder holding this plugin's DLL. The asset bundle is registered
@@ -35,7 +37,7 @@ namespace EvroNix.InfernalDragonPrototype
         private void LoadAssets()
         {
             // Applies every Harmony-annotated patch in this assembly under this ID.
-            Harmony.CreateAndPatchAll(Assembly.GetExecutingAssembly(), "EvroNix.InfernalDragonPrototype");
+            new Harmony("EvroNix.InfernalDragonPrototype").PatchAll(Assembly.GetExecutingAssembly());
 
             // Registers the "infernal_dragon" bundle found in the plugin folder.
             OtherLoader.OtherLoader.RegisterDirectLoad(BasePath, "EvroNix.InfernalDragonPrototype", "", "", "infernal_dragon", "");
