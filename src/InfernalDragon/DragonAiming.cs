@@ -18,7 +18,7 @@ namespace InfernalDragon
             LaserMaxRange = 300f;
             // -5 sets every layer bit except bit 2, so only that layer is left out of laser
             // raycasts.
-            HitMask = (LayerMask)(-5);
+            HitMask = -5;
             ReflexEnabled = true;
             LaserEnabled = false;
             hits = new RaycastHit[64];
@@ -27,7 +27,7 @@ namespace InfernalDragon
         {
             // All three references are required; if any is missing, neither the sight nor the
             // laser dot is updated that frame.
-            if ((UnityEngine.Object)Muzzle == (UnityEngine.Object)null || (UnityEngine.Object)ReflexWindow == (UnityEngine.Object)null || (UnityEngine.Object)SurfaceDot == (UnityEngine.Object)null)
+            if (Muzzle == null || ReflexWindow == null || SurfaceDot == null)
                 return;
 
             // Reflex
@@ -48,7 +48,7 @@ namespace InfernalDragon
             var amount = Physics.RaycastNonAlloc(Muzzle.position, Muzzle.forward, this.hits, LaserMaxRange, HitMask, QueryTriggerInteraction.Ignore);
             var hits = this.hits;
             // A full buffer may have dropped hits, so query again without a size limit.
-            if ((int)amount == this.hits.Length)
+            if (amount == this.hits.Length)
             {
                 hits = Physics.RaycastAll(Muzzle.position, Muzzle.forward, LaserMaxRange, HitMask, QueryTriggerInteraction.Ignore);
                 amount = hits.Length;
