@@ -6,10 +6,6 @@ namespace InfernalDragon
     // its round type, one entry per round of capacity, before the base Awake runs.
     public class DragonMagazineAmmo : FVRFireArmMagazine
     {
-        public DragonMagazineAmmo()
-        {
-        }
-
         public override void Awake()
         {
             // A capacity of zero gives an empty pattern, and a negative capacity throws.

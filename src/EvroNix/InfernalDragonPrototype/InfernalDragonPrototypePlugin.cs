@@ -20,12 +20,7 @@ namespace EvroNix.InfernalDragonPrototype
         {
             // BasePath is the folder holding this plugin's DLL. The asset bundle is registered
             // from there.
-            string assemblyLocation = Assembly.GetExecutingAssembly().Location;
-            BasePath = Path.GetDirectoryName(assemblyLocation);
-        }
-
-        public InfernalDragonPrototypePlugin()
-        {
+            BasePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
 
         void Awake()
