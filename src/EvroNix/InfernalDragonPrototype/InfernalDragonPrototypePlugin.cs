@@ -32,10 +32,10 @@ namespace EvroNix.InfernalDragonPrototype
         private void LoadAssets()
         {
             // Applies every Harmony-annotated patch in this assembly under this ID.
-            new Harmony("EvroNix.InfernalDragonPrototype").PatchAll(Assembly.GetExecutingAssembly());
+            new Harmony(GUID).PatchAll(Assembly.GetExecutingAssembly());
 
             // Registers the "infernal_dragon" bundle found in the plugin folder.
-            OtherLoader.OtherLoader.RegisterDirectLoad(BasePath, "EvroNix.InfernalDragonPrototype", "", "", "infernal_dragon", "");
+            OtherLoader.OtherLoader.RegisterDirectLoad(BasePath, GUID, "", "", "infernal_dragon", "");
         }
     }
 }
