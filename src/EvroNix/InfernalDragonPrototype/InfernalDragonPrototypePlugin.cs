@@ -1,8 +1,6 @@
-using FistVR;
 using HarmonyLib;
 using System.IO;
 using System.Reflection;
-using UnityEngine;
 
 namespace EvroNix.InfernalDragonPrototype
 {
